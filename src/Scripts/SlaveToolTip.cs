@@ -1,0 +1,71 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class SlaveToolTip : MonoBehaviour
+{
+	private float i;
+
+	public bool isParent;
+
+	public object childRef;
+
+	public UnityScript.Lang.Array childLerp;
+
+	public bool remote;
+
+	public virtual void Start()
+	{
+		if (transform.childCount > 0)
+		{
+			childRef = GetComponent("colorLerp");
+			isParent = true;
+			childLerp = (UnityScript.Lang.Array)(System.Array)GetComponentsInChildren(typeof(colorLerp));
+		}
+	}
+
+	public virtual void OnMouseEnter()
+	{
+		remote = true;
+		if (isParent)
+		{
+			object current;
+			for (System.Collections.IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(childLerp); enumerator.MoveNext(); RuntimeServices.SetProperty(current, "colorFlash", (object)true), UnityRuntimeServices.Update(enumerator, current))
+			{
+				current = enumerator.Current;
+			}
+		}
+	}
+
+	public virtual void OnMouseExit()
+	{
+		remote = false;
+		if (isParent)
+		{
+			object current;
+			for (System.Collections.IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(childLerp); enumerator.MoveNext(); RuntimeServices.SetProperty(current, "colorFlash", (object)false), UnityRuntimeServices.Update(enumerator, current))
+			{
+				current = enumerator.Current;
+			}
+		}
+		MasterTooltip.tooltipString = string.Empty;
+		MasterTooltip.overChange = false;
+		i = 0f;
+	}
+
+	public virtual void Update()
+	{
+		if (remote)
+		{
+			i += Time.deltaTime;
+		}
+		if (i > 0.5f)
+		{
+			MasterTooltip.CursorScaleX = name.Length * 11;
+			MasterTooltip.tooltipString = name;
+			MasterTooltip.overChange = true;
+		}
+	}
+}
