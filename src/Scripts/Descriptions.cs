@@ -12,6 +12,9 @@ public class Descriptions : MonoBehaviour
 	[NonSerialized]
 	public static TextAsset[] txtRef;
 
+	[NonSerialized]
+	public static bool noFlash;
+
 	public virtual void Start()
 	{
 		int num = 0;

@@ -50,4 +50,15 @@ public class MasterTooltip : MonoBehaviour
 		tooltipString = string.Empty;
 		overChange = false;
 	}
+
+	public virtual void OnGUI()
+	{
+		boxStyle.normal.background = overChange ? overTexture : emptyTexture;
+		Color textColor = boxStyle.normal.textColor;
+		boxStyle.normal.textColor = new Color(textColor.r, textColor.g, textColor.b, overChange ? 1f : 0f);
+		if (overChange)
+		{
+			GUI.Box(new Rect(Input.mousePosition.x + offSet, Screen.height - Input.mousePosition.y + offSet, CursorScaleX, CursorScaleY), tooltipString, boxStyle);
+		}
+	}
 }

@@ -60,7 +60,7 @@ public class colorLerp : MonoBehaviour
 				renderer.sharedMaterial.color = Color.Lerp(Color.green, Color.gray, t);
 			}
 		}
-		else if (haveClickedAll.haveClickedAllActive && SharedState.clickedCheck && RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(GetComponent("SlaveToolTip"), "clicked"), false))
+		else if (haveClickedAll.haveClickedAllActive && SharedState.clickedCheck && RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(GetComponent("feedback"), "haveClicked"), false))
 		{
 			renderer.sharedMaterial.color = Color.Lerp(colorStart, colorEnd, t);
 			renderer.sharedMaterial.color = Color.Lerp(Color.green, Color.gray, t);

@@ -33,6 +33,7 @@ public class feedback : MonoBehaviour
 	{
 		SharedState.objDesc = Descriptions.txtRef[subNum].text;
 		showDesc = true;
+		haveClicked = true;
 	}
 
 	public virtual void Awake()
