@@ -18,11 +18,10 @@ public class Descriptions : MonoBehaviour
 	public virtual void Start()
 	{
 		int num = 0;
-		num = 0;
 		while (num < objectDescribed.Length)
 		{
 			objectDescribed[num].AddComponent("feedback");
-			RuntimeServices.SetProperty(objectDescribed[num].GetComponent("feedback"), "subNum", (object)num);
+			RuntimeServices.SetProperty(objectDescribed[num].GetComponent("feedback"), "subNum", num);
 			objectDescribed[num].AddComponent("SlaveToolTip");
 			objectDescribed[num].AddComponent("colorLerp");
 			num++;

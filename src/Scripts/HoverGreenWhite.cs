@@ -42,9 +42,8 @@ public class HoverGreenWhite : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		bool flag = true;
 		GUI.backgroundColor = Color.cyan;
-		if (hover == flag)
+		if (hover)
 		{
 			GUI.Button(new Rect(Input.mousePosition.x + 20f, Screen.height - Input.mousePosition.y, 300f, 30f), gameObject.name);
 		}

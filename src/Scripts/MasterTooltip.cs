@@ -42,10 +42,8 @@ public class MasterTooltip : MonoBehaviour
 	{
 		SharedState.flashedColor = colorLerpMat;
 		boxStyle.normal.background = emptyTexture;
-		int a = 0;
 		Color textColor = boxStyle.normal.textColor;
-		float num;
-		boxStyle.normal.textColor = new Color(textColor.r, textColor.g, textColor.b, num = (float)a);
+		boxStyle.normal.textColor = new Color(textColor.r, textColor.g, textColor.b, 0f);
 		offSet = 10;
 		tooltipString = string.Empty;
 		overChange = false;

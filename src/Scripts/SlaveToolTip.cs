@@ -22,7 +22,7 @@ public class SlaveToolTip : MonoBehaviour
 		{
 			childRef = GetComponent("colorLerp");
 			isParent = true;
-			childLerp = (UnityScript.Lang.Array)(System.Array)GetComponentsInChildren(typeof(colorLerp));
+			childLerp = (UnityScript.Lang.Array)GetComponentsInChildren(typeof(colorLerp));
 		}
 	}
 
@@ -32,7 +32,7 @@ public class SlaveToolTip : MonoBehaviour
 		if (isParent)
 		{
 			object current;
-			for (System.Collections.IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(childLerp); enumerator.MoveNext(); RuntimeServices.SetProperty(current, "colorFlash", (object)true), UnityRuntimeServices.Update(enumerator, current))
+			for (System.Collections.IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(childLerp); enumerator.MoveNext(); RuntimeServices.SetProperty(current, "colorFlash", true), UnityRuntimeServices.Update(enumerator, current))
 			{
 				current = enumerator.Current;
 			}
@@ -45,7 +45,7 @@ public class SlaveToolTip : MonoBehaviour
 		if (isParent)
 		{
 			object current;
-			for (System.Collections.IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(childLerp); enumerator.MoveNext(); RuntimeServices.SetProperty(current, "colorFlash", (object)false), UnityRuntimeServices.Update(enumerator, current))
+			for (System.Collections.IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(childLerp); enumerator.MoveNext(); RuntimeServices.SetProperty(current, "colorFlash", false), UnityRuntimeServices.Update(enumerator, current))
 			{
 				current = enumerator.Current;
 			}

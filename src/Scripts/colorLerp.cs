@@ -36,8 +36,7 @@ public class colorLerp : MonoBehaviour
 			: property2);
 		origColor = renderer.sharedMaterial.color;
 		lerpMat = SharedState.flashedColor;
-		int i = 0;
-		for (i = 0; i < getMats.Length; i++)
+		for (int i = 0; i < getMats.Length; i++)
 		{
 			getMats[i] = lerpMat;
 		}

@@ -14,7 +14,7 @@ public class haveClickedAll : MonoBehaviour
 	public virtual IEnumerator Start()
 	{
 		haveClickedAllActive = true;
-		yield return (object)new WaitForSeconds(0.1f);
+		yield return new WaitForSeconds(0.1f);
 		started = SharedState.hasBeenClicked;
 	}
 }
