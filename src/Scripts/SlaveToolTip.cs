@@ -6,7 +6,7 @@ using UnityScript.Lang;
 [Serializable]
 public class SlaveToolTip : MonoBehaviour
 {
-	private float i;
+	private float hoverTime;
 
 	public bool isParent;
 
@@ -52,16 +52,16 @@ public class SlaveToolTip : MonoBehaviour
 		}
 		MasterTooltip.tooltipString = string.Empty;
 		MasterTooltip.overChange = false;
-		i = 0f;
+		hoverTime = 0f;
 	}
 
 	public virtual void Update()
 	{
 		if (remote)
 		{
-			i += Time.deltaTime;
+			hoverTime += Time.deltaTime;
 		}
-		if (i > 0.5f)
+		if (hoverTime > 0.5f)
 		{
 			MasterTooltip.CursorScaleX = name.Length * 11;
 			MasterTooltip.tooltipString = name;
